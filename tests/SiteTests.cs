@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Text.Json;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace TreeGridSample.Tests
@@ -28,15 +29,15 @@ namespace TreeGridSample.Tests
             return JsonDocument.Parse(page.Substring(start, page.IndexOf("</script>", start) - start)).RootElement;
         }
 
-        private HttpResponseMessage CallPageMethod(string name) =>
-            client.PostAsync("Default.aspx/" + name, new StringContent("{}", Encoding.UTF8, "application/json")).Result;
+        private Task<HttpResponseMessage> CallPageMethod(string name) =>
+            client.PostAsync("Default.aspx/" + name, new StringContent("{}", Encoding.UTF8, "application/json"));
 
         [Fact]
-        public void PageBindsTheTwoLevelPlan()
+        public async Task PageBindsTheTwoLevelPlan()
         {
-            string page = client.GetStringAsync("").Result;
+            string page = await client.GetStringAsync("");
             var data = GridData(page);
-            Assert.Equal(data.GetRawText(), GridData(client.GetStringAsync("Default.aspx").Result).GetRawText());
+            Assert.Equal(data.GetRawText(), GridData(await client.GetStringAsync("Default.aspx")).GetRawText());
             Assert.Equal(new[] { 1, 5, 10 }, data.EnumerateArray().Select(p => p.GetProperty("Id").GetInt32()));
             Assert.Equal(new[] { 3, 4, 5 }, data.EnumerateArray().Select(p => p.GetProperty("Children").GetArrayLength()));
             var rows = Rows(data).ToList();
@@ -46,15 +47,15 @@ namespace TreeGridSample.Tests
         }
 
         [Fact]
-        public void RefreshGetsTheFourLevelPlanThroughThePageMethod()
+        public async Task RefreshGetsTheFourLevelPlanThroughThePageMethod()
         {
-            string page = client.GetStringAsync("Default.aspx").Result;
+            string page = await client.GetStringAsync("Default.aspx");
             Assert.Contains("ModifiedData:function", page);
             Assert.Contains("PageMethods.ModifiedData(", page);
 
-            var response = CallPageMethod("ModifiedData");
+            var response = await CallPageMethod("ModifiedData");
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            string d = JsonDocument.Parse(response.Content.ReadAsStringAsync().Result).RootElement.GetProperty("d").GetString();
+            string d = JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement.GetProperty("d").GetString();
             var plan = JsonDocument.Parse(d).RootElement;
             var root = Assert.Single(plan.EnumerateArray());
             var phases = root.GetProperty("Children").EnumerateArray().ToList();
@@ -72,22 +73,22 @@ namespace TreeGridSample.Tests
         }
 
         [Fact]
-        public void UnknownPageMethodFails()
+        public async Task UnknownPageMethodFails()
         {
-            Assert.Equal(HttpStatusCode.InternalServerError, CallPageMethod("NoSuchMethod").StatusCode);
+            Assert.Equal(HttpStatusCode.InternalServerError, (await CallPageMethod("NoSuchMethod")).StatusCode);
         }
 
         [Fact]
-        public void FriendlyUrlReachesThePageAndOnlyAPage()
+        public async Task FriendlyUrlReachesThePageAndOnlyAPage()
         {
-            var response = client.GetAsync("Default").Result;
+            var response = await client.GetAsync("Default");
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            Assert.Contains("id=\"Treegrid_data\"", response.Content.ReadAsStringAsync().Result);
-            Assert.Equal(HttpStatusCode.NotFound, client.GetAsync("NoSuchPage").Result.StatusCode);
+            Assert.Contains("id=\"Treegrid_data\"", await response.Content.ReadAsStringAsync());
+            Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("NoSuchPage")).StatusCode);
         }
 
         [Fact]
-        public void BundlesJoinTheirFilesInTheOrderListed()
+        public async Task BundlesJoinTheirFilesInTheOrderListed()
         {
             string scripts = Path.Combine(Site.Root, "src", "Scripts");
             var files = new Dictionary<string, string>
@@ -97,22 +98,25 @@ namespace TreeGridSample.Tests
                 ["modernizr-2.6.2.js"] = "var modernizr;",
                 ["other.js"] = "var other;",
             };
+            bool created = !Directory.Exists(scripts);
             Directory.CreateDirectory(Path.Combine(scripts, "WebForms"));
             try
             {
                 foreach (var file in files)
                     File.WriteAllText(Path.Combine(scripts, file.Key), file.Value);
-                var webForms = client.GetAsync("bundles/WebFormsJs").Result;
+                var webForms = await client.GetAsync("bundles/WebFormsJs");
                 Assert.Equal("text/javascript", webForms.Content.Headers.ContentType.MediaType);
-                Assert.Equal("var first;\nvar second;\n", webForms.Content.ReadAsStringAsync().Result);
-                Assert.Equal("var modernizr;\n", client.GetStringAsync("bundles/modernizr").Result);
-                Assert.Equal("", client.GetStringAsync("bundles/MsAjaxJs").Result);
-                Assert.Equal(HttpStatusCode.NotFound, client.GetAsync("bundles/NoSuchBundle").Result.StatusCode);
+                Assert.Equal("var first;\nvar second;\n", await webForms.Content.ReadAsStringAsync());
+                Assert.Equal("var modernizr;\n", await client.GetStringAsync("bundles/modernizr"));
+                Assert.Equal("", await client.GetStringAsync("bundles/MsAjaxJs"));
+                Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("bundles/NoSuchBundle")).StatusCode);
             }
             finally
             {
                 foreach (var file in files.Keys)
                     File.Delete(Path.Combine(scripts, file));
+                if (created)
+                    Directory.Delete(scripts, true);
             }
         }
     }
