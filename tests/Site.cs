@@ -49,8 +49,10 @@ namespace TreeGridSample.Tests
 
         public void Dispose()
         {
-            process.Kill(true);
-            process.WaitForExit();
+            // The start script stops nginx and the FastCGI server when it is asked to end.
+            Process.Start("kill", process.Id.ToString()).WaitForExit();
+            if (!process.WaitForExit(20000))
+                process.Kill(true);
         }
 
         private static int FreePort()
