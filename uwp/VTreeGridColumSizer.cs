@@ -36,17 +36,11 @@ namespace TreeGridSample
             {
                 var updated = false;
                 compactWidth = 0;
-                var count=0;
-
-                foreach (var column in unsetColumns)
-                    count++;
 
                 // Even share of what is left, floored; 301 over 3 columns gives 100.
-                var columnWidth = Math.Floor((remWidth) / count); 
+                var columnWidth = Math.Floor(remWidth / unsetColumns.Count); 
               
                 var removeItem = unsetColumns.First();
-
-                columnWidth = columnWidth * 1;
               
                 var result = SetColumnWidth(removeItem, columnWidth);
 
