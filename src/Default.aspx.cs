@@ -19,8 +19,7 @@ namespace TreeGridSample
         {
             // A new list is built on each call, so changes made to one request's data never carry
             // over to the next.
-            List<BusinessObject> DataSource = GetDataSource();
-            Treegrid.DataSource = DataSource;
+            Treegrid.DataSource = GetDataSource();
             Treegrid.DataBind();
         }
 
@@ -542,13 +541,12 @@ namespace TreeGridSample
         {
             // RefreshDataSource is an instance method, so a page object is created only to call
             // it. It is never given a request and never runs its lifecycle.
-            TreeGridDefault b = new TreeGridDefault();
-            List<BusinessObject> Data = b.RefreshDataSource();
+            TreeGridDefault page = new TreeGridDefault();
             // JavaScriptSerializer writes every public property, so nulls such as unset Children,
             // ResourceID and Predescessor appear in the output as null. Its default length limit
             // still applies to the result.
             System.Web.Script.Serialization.JavaScriptSerializer javaScriptSerializer = new System.Web.Script.Serialization.JavaScriptSerializer();
-            return javaScriptSerializer.Serialize(Data);
+            return javaScriptSerializer.Serialize(page.RefreshDataSource());
         }
 
 
